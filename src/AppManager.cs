@@ -654,3 +654,7 @@ class SettingsData
 	public bool sound;
 	public bool socialPrompts;
 }
+
+public enum difficultyLevel { Bronze, Silver, Gold, Platinum }
+
+public enum quarters { first, second, semi, _final, Winner }

@@ -71,7 +71,8 @@ public class test : MonoBehaviour
 	public string opponent;
 
 	public bool tournamentMode,careerMode;
-	public List<GameObject> darts,scores,scoresCPU,totals,totalsCPU,texts,textsCPU;
+	public List<GameObject> darts,totals,totalsCPU,texts,textsCPU;
+	public List<string> scores,scoresCPU;
 	public List<int> individualCPU;
 	public Vector2 origPos, currentPos;
 	public bool trophyReady,playerIn,legOver,readyForNewLeg,readyToShowAd;

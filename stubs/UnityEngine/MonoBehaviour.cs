@@ -1,0 +1,34 @@
+// Stand-in for UnityEngine.MonoBehaviour with its coroutines and Invoke; the player loop that runs
+// them is in Host.cs.
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, started;
+
+        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null, 0);
+        public void StopCoroutine(IEnumerator routine) => Host.StopRoutines(r => r.iterator == routine && routine != null);
+        public void StopCoroutine(Coroutine routine) => Host.StopRoutines(r => r == routine);
+        public void Invoke(string methodName, float time) => Host.StartRoutine(this, null, methodName, time);
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator iterator;
+        internal string invoke;
+        internal double dueAt;
+        internal long dueFrame;
+        internal bool done;
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+}
