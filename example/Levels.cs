@@ -217,7 +217,6 @@ public static partial class Levels
     static void Expired()
     {
         var screen = Obj("ExpiredScreen");
-        Label("ExpiredText", screen, "This demo has expired");
         Btn("Quit", screen, screen.AddComponent<ExpiredQuit>().Quit);
     }
 }
