@@ -24,6 +24,8 @@ public static partial class Levels
     static GameObject fiveO, mainCamera, menu, titleScreen;
     static socialMedia social;
     static Button x01Button, tournamentButton, careerButton, targetPracticeButton, dailyTrainerButton, bonusTrainingButton;
+    static Button rightButton, leftButton;
+    static GameObject settings;
 
     public static void Register()
     {
@@ -152,11 +154,11 @@ public static partial class Levels
         dailyTrainerButton = Btn("DailyTrainerButton", menu, app.buttonPressMenu);
         bonusTrainingButton = Btn("BonusTrainingButton", menu, app.buttonPressMenu);
 
-        var settings = Obj("Settings", menu, active: false);
+        settings = Obj("Settings", menu, active: false);
         var credits = Obj("Credits", menu, active: false);
         Btn("SettingsButton", menu, dartboard.OpenSettings, Open(settings));
-        Btn("RightButton", menu, dartboard.move, dartboard.RightSide);
-        Btn("LeftButton", menu, dartboard.moveBack, dartboard.LeftSide);
+        rightButton = Btn("RightButton", menu, dartboard.move, dartboard.RightSide);
+        leftButton = Btn("LeftButton", menu, dartboard.moveBack, dartboard.LeftSide);
 
         var menuSys = menu.AddComponent<menuSystem>();
         menuSys.Sound = Obj("Sound", settings).AddComponent<Toggle>();
