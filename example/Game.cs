@@ -91,7 +91,10 @@ public sealed class Game
         for (Transform t = o.transform; t != null; t = t.parent) yield return t.gameObject;
     }
 
-    /// <summary>Every shown Text and InputField as `name: text`, then the shown buttons.</summary>
+    /// <summary>
+    /// Every shown Text, InputField and Toggle as `name: text`, an Image's placeholder art as `name: (art)`,
+    /// then the shown buttons.
+    /// </summary>
     public string Screen()
     {
         var shown = Host.SceneObjects().Where(Shown).ToList();
@@ -101,6 +104,7 @@ public sealed class Game
             if (o.GetComponent<Text>() is Text t && t.enabled) screen.Append(o.name).Append(": ").Append(t.text).Append('\n');
             if (o.GetComponent<InputField>() is InputField f) screen.Append(o.name).Append(": ").Append(f.text).Append('\n');
             if (o.GetComponent<Toggle>() is Toggle g) screen.Append(o.name).Append(": ").Append(g.isOn ? "on" : "off").Append('\n');
+            if (o.GetComponent<Image>() is Image i && i.sprite != null) screen.Append(o.name).Append(": (").Append(i.sprite.name).Append(")\n");
         }
         var buttons = shown.Where(o => o.GetComponent<Button>() != null || o.GetComponent<Toggle>() != null)
             .Select(o => Clickable(o) ? $"[{o.name}]" : $"[{o.name} (off)]");
