@@ -125,6 +125,7 @@ namespace UnityEngine
         readonly Dictionary<int, float> weights = new Dictionary<int, float>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly List<(string from, string parameter, bool value, string to)> transitions = new List<(string, string, bool, string)>();
+        readonly List<(string parameter, bool value)> pending = new List<(string, bool)>();
 
         public void DeclareLayer(int layer, string defaultState) => states[layer] = defaultState;
         public void DeclareTransition(string from, string parameter, bool value, string to) => transitions.Add((from, parameter, value, to));
@@ -138,10 +139,18 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             bools[name] = value;
-            Follow(name, value);
+            pending.Add((name, value));
         }
 
-        public void SetTrigger(string name) => Follow(name, true);
+        public void SetTrigger(string name) => pending.Add((name, true));
+
+        /// <summary>The frame's animation step, after the scripts: what was set since is followed.</summary>
+        internal void Step()
+        {
+            var set = new List<(string, bool)>(pending);
+            pending.Clear();
+            foreach (var (parameter, value) in set) Follow(parameter, value);
+        }
 
         void Follow(string parameter, bool value)
         {

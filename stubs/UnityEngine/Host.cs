@@ -78,7 +78,7 @@ namespace UnityEngine
 
         internal static int LevelIndex(string name) => levels.First(l => l.Value.name == name).Key;
 
-        /// <summary>One frame: FixedUpdate, Update, then the coroutines and Invokes that are due.</summary>
+        /// <summary>One frame: FixedUpdate, Update, the coroutines and Invokes that are due, then the animators.</summary>
         public static void Frame()
         {
             FrameCount++;
@@ -100,6 +100,8 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
                 if (!r.done && FrameCount >= r.dueFrame && time >= r.dueAt - 1e-6) Step(r);
             routines.RemoveAll(r => r.done);
+            foreach (var a in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Animator>()).ToList())
+                if (a.enabled) a.Step();
             keysDown.Clear();
             foreach (var o in toDestroy.ToList()) DestroyNow(o);
             toDestroy.Clear();
