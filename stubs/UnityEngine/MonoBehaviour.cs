@@ -11,6 +11,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null, 0);
         public void StopCoroutine(IEnumerator routine) => Host.StopRoutines(r => r.iterator == routine && routine != null);
         public void StopCoroutine(Coroutine routine) => Host.StopRoutines(r => r == routine);
+        public void StopAllCoroutines() => Host.StopRoutines(r => r.owner == this && r.iterator != null);
         public void Invoke(string methodName, float time) => Host.StartRoutine(this, null, methodName, time);
     }
 
