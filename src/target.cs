@@ -328,9 +328,7 @@ public class target : MonoBehaviour
         gameStarted = false;
         gameOver = false;
         resetting = true;
-        // StopCoroutine with a new iterator instance does not stop an ending coroutine already
-        // running, so gameOver may still be set after the delay.
-        StopCoroutine(ending());
+        StopAllCoroutines();
 
         currentSize.x = origSize.x;
         currentPos.x = origPos.x;
@@ -379,7 +377,7 @@ public class target : MonoBehaviour
         gameStarted = false;
         gameOver = false;
         resetting = true;
-        StopCoroutine(ending());
+        StopAllCoroutines();
 
         currentSize.x = origSize.x;
         currentPos.x = origPos.x;
