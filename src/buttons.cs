@@ -11,10 +11,11 @@ public class buttons : MonoBehaviour
 
     void Update()
     {
-        // Plain score buttons against the computer are usable only on player one's turn.
-        if (random == false && challenge == false && other == false && test.scoreLog.vsCPU == true)
+        // Plain score buttons against the computer are usable only on player one's turn; in a
+        // two-player game on both turns.
+        if (random == false && challenge == false && other == false)
         {
-            if (test.scoreLog.playerOne == true)
+            if (test.scoreLog.playerOne == true || test.scoreLog.vsCPU == false)
             {
                 GetComponent<Button>().interactable = true;
             }
