@@ -14,7 +14,7 @@ public static partial class Levels
         Btn("NextPage", checkoutPanel, pages.nextPage);
         Btn("PrevPage", checkoutPanel, pages.prevPage);
         Btn("CloseCheckout", checkoutPanel, Close(checkoutPanel));
-        fiveO.GetComponent<test>()?.checkoutButton.onClick.AddListener(Open(checkoutPanel));
+        boardCheckoutButton.onClick.AddListener(Open(checkoutPanel));
 
         var hint = menu.AddComponent<hints>();
         var hintButton = Btn("HintButton", menu);

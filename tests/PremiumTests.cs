@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Soomla.Store;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,6 +8,20 @@ using Xunit;
 public class PremiumTests
 {
     static readonly string[] Modes = { "Tournament", "Career", "TargetPractice", "DailyTrainer", "BonusTraining" };
+
+    /// <summary>Plays the Inspector's desMatchesPlayed (3) legs of 101, each won in one visit; returns the ads shown meanwhile.</summary>
+    static int AdsDuringThreeLegs(Play play)
+    {
+        int before = Regex.Matches(play.Output, "Ad shown").Count;
+        play.Do("X01Button", "X01LegsButton", "X01LegsButton", "TwoPlayer", "X01Start");
+        foreach (var visits in new[] { new[] { "101" }, new[] { "0", "101" }, new[] { "101" } })
+        {
+            foreach (var visit in visits) play.Do(visit.Select(c => c.ToString()).Append("Enter").ToArray());
+            play.Do("GameShot3", "wait 7");
+        }
+        Assert.Contains("X01OverText1: Match Over!", play.Game.Screen());
+        return Regex.Matches(play.Output, "Ad shown").Count - before;
+    }
 
     [Fact]
     public void UnpaidModesStayLockedThroughBuyAndRestore()
@@ -21,6 +37,10 @@ public class PremiumTests
         }
         Assert.Equal(0.5f, Game.Find("CareerButton").GetComponent<Text>().color.r);
         Assert.False(setUpScript.set.premiumBought);
+
+        play.Do("ClosePremium");
+        Assert.Equal(1, AdsDuringThreeLegs(play));
+        Assert.Contains("Ad Finished. Rewarding Player", play.Output);
     }
 
     [Fact]
@@ -36,5 +56,6 @@ public class PremiumTests
         }
         Assert.Equal(1f, Game.Find("CareerButton").GetComponent<Text>().color.r);
         Assert.True(setUpScript.set.premiumBought);
+        Assert.Equal(0, AdsDuringThreeLegs(play));
     }
 }
