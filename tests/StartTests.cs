@@ -19,6 +19,13 @@ public class StartTests
         Assert.DoesNotContain("OpeningMessage", screen);
         Assert.Contains("[Title (off)]", screen);
         Assert.Contains("[X01Button]", screen);
+
+        // Landscape weighs the camera's layer 1 and hides the portrait-only logo; portrait brings both back.
+        var camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
+        Assert.DoesNotContain("Logo", play.Do("turn LandscapeLeft"));
+        Assert.Equal((1f, 0f), (camera.GetLayerWeight(1), camera.GetLayerWeight(2)));
+        Assert.Contains("Logo", play.Do("turn Portrait"));
+        Assert.Equal((0f, 1f), (camera.GetLayerWeight(1), camera.GetLayerWeight(2)));
         Assert.Empty(Host.Errors);
     }
 
