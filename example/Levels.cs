@@ -79,7 +79,8 @@ public static partial class Levels
     {
         var setup = Obj("SetUp");
         var set = setup.AddComponent<setUpScript>();
-        set.expiredMessage = Label("ExpiredMessage", setup, "This demo has expired").gameObject;
+        set.expiredMessage = Obj("ExpiredMessage", setup, active: false);
+        Label("ExpiredText", set.expiredMessage, "This demo has expired");
         set.demo = Demo;
         set.days = DemoDays.ToList();
         if (Demo) Obj("DemoStart").AddComponent<demoStart>();
@@ -132,7 +133,7 @@ public static partial class Levels
         app.desFinishingTouchRounds = 3;
 
         // Made before the panels so that it wakes first; its lists are filled by BuildSocial.
-        social = Obj("Social").AddComponent<socialMedia>();
+        social = Obj("Social", app.gameObject).AddComponent<socialMedia>();
 
         titleScreen = Obj("TitleScreen");
         var openingMessage = Label("OpeningMessage", titleScreen, "Tap the board to start");
