@@ -14,7 +14,7 @@ public class DemoTests
             var play = new Play();
             var screen = play.Do("wait 0.1");
             Assert.Equal(3, Application.loadedLevel);
-            Assert.Contains("ExpiredMessage: This demo has expired", screen);
+            Assert.Contains("ExpiredText: This demo has expired", screen);
             Assert.False(play.Game.Over);
             play.Do("Quit");
             Assert.True(play.Game.Over);
