@@ -230,7 +230,7 @@ public class AppManager : MonoBehaviour
 				noSave = true;
 			}
 
-		if (Application.loadedLevel == 0)
+		if (Application.loadedLevel == 1)
 		{
 			for (int i = 0; i < XZeroOneStats.statsButton.Count; i++)
 			{
