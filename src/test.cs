@@ -779,6 +779,9 @@ public class test : MonoBehaviour
 					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
 					AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 				}
+				if (roundScore >= 100 && roundScore < 140) X01Stats.over100++;
+				if (roundScore >= 140 && roundScore < 180) X01Stats.over140++;
+				if (roundScore == 180) X01Stats.oneEighties++;
                 textAdded = Instantiate (text);
                 textAdded.transform.SetParent(panelScores.transform,false);
                 if (currentScore-roundScore != 1)
