@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StatsTests
+{
+    static string Day(int daysBack) => DateTime.Today.AddDays(-daysBack).ToString("dd/MM/yyyy");
+
+    /// <summary>A two-player 101 from the menu: the visits typed in turn, the finish in `shot` darts, back to the menu.</summary>
+    static string Match(Play play, string shot, params string[] visits)
+    {
+        play.Do("X01Button", "TwoPlayer", "X01Start", "wait 0.1");
+        foreach (var visit in visits) play.Do(visit.Select(c => c.ToString()).Append("Enter").ToArray());
+        return play.Do("GameShot" + shot, "wait 7", "X01OverMenu");
+    }
+
+    [Fact]
+    public void LiveViewFollowsTheMatchAndTheSavedViewShowsItOnceSaved()
+    {
+        var play = new Play();
+        Assert.Contains("[MenuStatsButton (off)]", play.Do("Title", "wait 0.1"));
+        play.Do("X01Button", "X01TotalButton", "TwoPlayer", "X01Start", "wait 0.1", "1", "4", "0", "Enter", "4", "5", "Enter");
+        var screen = play.Do("StatsButton");
+        Assert.Contains("Live140Plus: 1", screen);
+        Assert.Contains("LiveAverage: 140.00", screen);
+        Assert.DoesNotContain("[Enter]", screen);
+        play.Do("LiveClose", "6", "1", "Enter", "GameShot2", "wait 7", "X01OverMenu");
+
+        screen = play.Do("MenuStatsButton");
+        foreach (var shown in new[] { "SavedDate: " + Day(0), "SavedLegsPlayed: 1", "SavedLegsWon: 1", "Saved140Plus: 1",
+            "SavedHighestCheckout: 61", "SavedBestLeg: 5", "SavedWorstLeg: 5", "SavedAverage: 120.60", "[SavedLeft (off)]" })
+            Assert.Contains(shown, screen);
+        Assert.Contains("[X01StatsButton]", play.Do("SavedClose", "X01Button"));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void ArrowsSwitchBetweenYesterdayAndTodayAndOlderRecordsAreDropped()
+    {
+        var play = new Play();
+        play.Do("Title", "wait 0.1");
+        Match(play, "3", "101");
+        Match(play, "3", "101");
+        var saved = AppManager.dataControl.XZeroOneStats;
+        (saved.dateSaved[0], saved.dateSaved[1]) = (Day(2), Day(1));
+        AppManager.dataControl.Save();
+
+        play = play.Restart();
+        play.Do("Title", "wait 0.1");
+        Match(play, "2", "60", "45", "41");
+        Assert.Equal(new[] { Day(1), Day(0) }, AppManager.dataControl.XZeroOneStats.dateSaved);
+
+        var screen = play.Do("MenuStatsButton");
+        Assert.Contains("SavedDate: " + Day(1), screen);
+        Assert.Contains("SavedHighestCheckout: 101", screen);
+        Assert.Contains("SavedBestLeg: 3", screen);
+        screen = play.Do("SavedRight");
+        Assert.Contains("SavedDate: " + Day(0), screen);
+        Assert.Contains("SavedHighestCheckout: 41", screen);
+        Assert.Contains("SavedDate: " + Day(1), play.Do("SavedLeft"));
+        Assert.Empty(Host.Errors);
+    }
+}
