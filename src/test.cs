@@ -512,7 +512,7 @@ public class test : MonoBehaviour
 
 		if (!tournamentMode)
 		{
-			AppManager.dataControl.XZeroOneStats.dateSaved.Add(menuSystem.menu.theDate);
+			AppManager.dataControl.XZeroOneStats.dateSaved.Add(AppManager.dataControl.theDate);
 			AppManager.dataControl.XZeroOneStats.legsWon.Add(legsWon);
 			AppManager.dataControl.XZeroOneStats.legsPlayed.Add(X01Stats.legsPlayed);
 			AppManager.dataControl.XZeroOneStats.bestLeg.Add(X01Stats.bestLeg);

@@ -19,7 +19,8 @@ public class StatsTests
     public void LiveViewFollowsTheMatchAndTheSavedViewShowsItOnceSaved()
     {
         var play = new Play();
-        Assert.Contains("[MenuStatsButton (off)]", play.Do("Title", "wait 0.1"));
+        // Month-first dates on the clock: the match is still kept under today.
+        Assert.Contains("[MenuStatsButton (off)]", play.Do("SettingsButton", "DateFormatButton", "CloseSettings", "Title", "wait 0.1"));
         play.Do("X01Button", "X01TotalButton", "TwoPlayer", "X01Start", "wait 0.1", "1", "4", "0", "Enter", "4", "5", "Enter");
         var screen = play.Do("StatsButton");
         Assert.Contains("Live140Plus: 1", screen);
