@@ -512,7 +512,7 @@ public class test : MonoBehaviour
 
 		if (!tournamentMode)
 		{
-			AppManager.dataControl.XZeroOneStats.dateSaved.Add(menuSystem.menu.theDate);
+			AppManager.dataControl.XZeroOneStats.dateSaved.Add(AppManager.dataControl.theDate);
 			AppManager.dataControl.XZeroOneStats.legsWon.Add(legsWon);
 			AppManager.dataControl.XZeroOneStats.legsPlayed.Add(X01Stats.legsPlayed);
 			AppManager.dataControl.XZeroOneStats.bestLeg.Add(X01Stats.bestLeg);
@@ -779,6 +779,9 @@ public class test : MonoBehaviour
 					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
 					AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 				}
+				if (roundScore >= 100 && roundScore < 140) X01Stats.over100++;
+				if (roundScore >= 140 && roundScore < 180) X01Stats.over140++;
+				if (roundScore == 180) X01Stats.oneEighties++;
                 textAdded = Instantiate (text);
                 textAdded.transform.SetParent(panelScores.transform,false);
                 if (currentScore-roundScore != 1)
