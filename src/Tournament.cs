@@ -145,6 +145,7 @@ public class Tournament : MonoBehaviour {
             doublesInOut = AppManager.dataControl.tournamentStats.doubles;
             difficultyIndex = AppManager.dataControl.tournamentStats.difficultyIndex;
             roundIndex = AppManager.dataControl.tournamentStats.roundIndex;
+            playerIn = AppManager.dataControl.tournamentStats.playerIn;
             if (participants == 16) {
                 round[0].roundNames = sixteenTexts;
                 maxRoundIndex = 3;
@@ -405,6 +406,7 @@ public class Tournament : MonoBehaviour {
         if (participants == 32 && roundIndex < maxRoundIndex) { // 32 player tournaments
             if (!playerTurn && !playerIn) { // if no player at tournament to process
                 #region NPC-256
+                eliminated[0] = 1; // pair 0 sends on entry 1, as in NPC-128: the beaten player is out
                 for (int i = 0; i < roundPlayerAmount - 1; i += 2) {
 
                     goingOut = i + eliminated[i];
