@@ -168,8 +168,8 @@ public static partial class Levels
         Btn("DateFormatButton", settings, menuSys.TypeUp);
         menuSys.backlightTime = Label("Backlight", settings).gameObject;
         Btn("BacklightButton", settings, menuSys.timeUp);
-        menuSys.nameInput = Field("PlayerOneName", settings).gameObject;
-        menuSys.nameInput2 = Field("PlayerTwoName", settings).gameObject;
+        menuSys.nameInput = Field("NameOne", settings).gameObject;
+        menuSys.nameInput2 = Field("NameTwo", settings).gameObject;
         menuSys.TimeDisplay = app.timeDisplay.gameObject;
         Btn("SaveSettings", settings, menuSys.saveSettings);
         Btn("CreditsButton", settings, Open(credits));

@@ -51,7 +51,7 @@ public class StartTests
     public void SettingsAreSavedAndBackAtTheNextStart()
     {
         var play = new Play();
-        play.Do("SettingsButton", "PlayerOneName = Ann", "PlayerTwoName = Bob", "Sound", "DateFormatButton", "BacklightButton");
+        play.Do("SettingsButton", "NameOne = Ann", "NameTwo = Bob", "Sound", "DateFormatButton", "BacklightButton");
         var screen = play.Do("SaveSettings");
         Assert.Contains("Sound: off", screen);
         Assert.Contains("DateFormat: MM/DD/YYYY", screen);
@@ -59,8 +59,8 @@ public class StartTests
         Assert.Equal(SleepTimeout.SystemSetting, UnityEngine.Screen.sleepTimeout);
 
         screen = play.Restart().Do("SettingsButton");
-        Assert.Contains("PlayerOneName: Ann", screen);
-        Assert.Contains("PlayerTwoName: Bob", screen);
+        Assert.Contains("NameOne: Ann", screen);
+        Assert.Contains("NameTwo: Bob", screen);
         Assert.Contains("Sound: off", screen);
         Assert.Equal(0f, AudioListener.volume);
     }

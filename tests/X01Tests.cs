@@ -19,7 +19,7 @@ public class X01Tests
     public void TwoPlayerMatchOf101OverTwoLegsRunsToItsEndAndIsSaved()
     {
         var play = new Play();
-        play.Do("SettingsButton", "PlayerOneName = Ann", "SaveSettings");
+        play.Do("SettingsButton", "NameOne = Ann", "SaveSettings");
         play = play.Restart();
         play.Do("Title", "wait 0.1", "X01Button", "X01LegsButton", "TwoPlayer", "X01Start");
         Assert.Contains("LegCount: First to 2 legs", play.Do("wait 0.1"));

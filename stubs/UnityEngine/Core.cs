@@ -123,7 +123,6 @@ namespace UnityEngine
     {
         readonly Dictionary<int, string> states = new Dictionary<int, string>();
         readonly Dictionary<int, float> weights = new Dictionary<int, float>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly List<(string from, string parameter, bool value, string to)> transitions = new List<(string, string, bool, string)>();
         readonly List<(string parameter, bool value)> pending = new List<(string, bool)>();
 
@@ -134,11 +133,9 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(states.TryGetValue(layer, out var s) ? s : null);
         public void SetLayerWeight(int layer, float weight) => weights[layer] = weight;
         public float GetLayerWeight(int layer) => weights.TryGetValue(layer, out var w) ? w : 0f;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var b) && b;
 
         public void SetBool(string name, bool value)
         {
-            bools[name] = value;
             pending.Add((name, value));
         }
 
