@@ -73,6 +73,10 @@ public class TournamentTests
             Assert.Contains("BronzeTournamentTrophy", screen);
             Assert.DoesNotContain("[Proceed]", screen);
             Assert.Contains("[TournamentStart]", play.Do("wait 7"));
+            // Back to the menu in its left-side pose, past the title.
+            screen = play.Do("TournamentBack", "wait 1");
+            Assert.Contains("[TournamentButton]", screen);
+            Assert.DoesNotContain("OpeningMessage", screen);
             Assert.Empty(Host.Errors);
             play.Restart();
             Assert.Empty(AppManager.dataControl.tournamentStats.round[0].roundNames);
