@@ -3,10 +3,9 @@ using UnityEngine.UI;
 
 public static partial class Levels
 {
-    // The board's objects that the stats, career, tournament and small-screen sections wire into.
+    // The board's objects that the stats, career, tournament, social and small-screen sections wire into.
     static test scoreLog;
-    static GameObject x01Options, boardGame, gameOverScreen, x01GameOver, tournamentGameOver, careerGameOver, boardTrophy;
-    static Text[] gameOverText1, gameOverText2;
+    static GameObject boardGame, gameOverScreen, x01GameOver, tournamentGameOver, careerGameOver, boardTrophy;
     static Button boardStatsButton, boardCheckoutButton, optionsStatsButton;
 
     /// <summary>The 501 board (test with cpuScoring) and the X01 options panel opened by X01Button.</summary>
@@ -104,8 +103,8 @@ public static partial class Levels
         tournamentGameOver = board.tournamentGameOver = Obj("TournamentGameOver", gameOverScreen, active: false);
         careerGameOver = board.careerGameOver = Obj("CareerGameOver", gameOverScreen, active: false);
         var overPanels = new[] { ("X01", x01GameOver), ("Tournament", tournamentGameOver), ("Career", careerGameOver) };
-        gameOverText1 = board.gameOverText1 = new Text[3];
-        gameOverText2 = board.gameOverText2 = new Text[3];
+        var gameOverText1 = board.gameOverText1 = new Text[3];
+        var gameOverText2 = board.gameOverText2 = new Text[3];
         for (int i = 0; i < 3; i++)
         {
             gameOverText1[i] = Label(overPanels[i].Item1 + "OverText1", overPanels[i].Item2);
@@ -115,7 +114,7 @@ public static partial class Levels
         boardTrophy = board.trophy = Obj("Trophy", fiveO, active: false);
 
         // The X01 options.
-        x01Options = Obj("X01Options", menu, active: false);
+        var x01Options = Obj("X01Options", menu, active: false);
         var options = x01Options.AddComponent<menuLabel>();
         options.gameType = Label("X01Total", x01Options);
         options.legs = Label("X01Legs", x01Options);

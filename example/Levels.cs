@@ -21,7 +21,7 @@ public static partial class Levels
 
     // Level 1's shared objects, for the sections that wire into them.
     static AppManager app;
-    static GameObject fiveO, mainCamera, menu, titleScreen;
+    static GameObject fiveO, menu;
     static socialMedia social;
     static Button x01Button, tournamentButton, careerButton, targetPracticeButton, dailyTrainerButton, bonusTrainingButton;
     static Button rightButton, leftButton;
@@ -107,7 +107,7 @@ public static partial class Levels
 
     static void MainMenu()
     {
-        mainCamera = Obj("Main Camera");
+        var mainCamera = Obj("Main Camera");
         mainCamera.tag = "MainCamera";
         var cameraAnim = Anim(mainCamera, "LeftIdle", "LandscapeIdle", "TitleIdle", "CareerIdle");
         cameraAnim.DeclareTransition("TitleIdle", "Title", true, "TitleToMenu");
@@ -135,7 +135,7 @@ public static partial class Levels
         // Made before the panels so that it wakes first; its lists are filled by BuildSocial.
         social = Obj("Social", app.gameObject).AddComponent<socialMedia>();
 
-        titleScreen = Obj("TitleScreen");
+        var titleScreen = Obj("TitleScreen");
         var openingMessage = Label("OpeningMessage", titleScreen, "Tap the board to start");
 
         var cabinet = Obj("Cabinet");

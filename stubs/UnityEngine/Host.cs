@@ -19,7 +19,6 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by the scripts' messages, logged and passed over as Unity does.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
         public static bool QuitRequested { get; internal set; }
-        public static long FrameCount { get; private set; }
 
         static readonly Dictionary<int, (string name, Action build)> levels = new Dictionary<int, (string, Action)>();
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -31,6 +30,7 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static List<GameObject> built;
         static int? pendingLevel;
+        static long frameCount;
         internal static double time, levelLoadTime;
 
         /// <summary>A fresh world: every object, level, routine and service state is dropped.</summary>
@@ -39,7 +39,7 @@ namespace UnityEngine
             foreach (var o in objects) Kill(o);
             objects.Clear(); kept.Clear(); routines.Clear(); toDestroy.Clear(); levels.Clear(); reported.Clear();
             Errors.Clear(); keysDown.Clear();
-            pendingLevel = null; built = null; QuitRequested = false; FrameCount = 0;
+            pendingLevel = null; built = null; QuitRequested = false; frameCount = 0;
             time = levelLoadTime = 0;
             Time.timeScale = 1f;
             Screen.orientation = ScreenOrientation.Portrait;
@@ -81,7 +81,7 @@ namespace UnityEngine
         /// <summary>One frame: FixedUpdate, Update, the coroutines and Invokes that are due, then the animators.</summary>
         public static void Frame()
         {
-            FrameCount++;
+            frameCount++;
             time += FrameTime * Time.timeScale;
             foreach (var name in new[] { "FixedUpdate", "Update" })
                 foreach (var b in Behaviours().ToList())
@@ -98,7 +98,7 @@ namespace UnityEngine
                     if (m != null) Call(b, m, null);
                 }
             foreach (var r in routines.ToList())
-                if (!r.done && FrameCount >= r.dueFrame && time >= r.dueAt - 1e-6) Step(r);
+                if (!r.done && frameCount >= r.dueFrame && time >= r.dueAt - 1e-6) Step(r);
             routines.RemoveAll(r => r.done);
             foreach (var a in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Animator>()).ToList())
                 if (a.enabled) a.Step();
@@ -236,7 +236,7 @@ namespace UnityEngine
 
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator iterator, string invoke, float delay)
         {
-            var r = new Coroutine { owner = owner, iterator = iterator, invoke = invoke, dueAt = time + delay, dueFrame = FrameCount + 1 };
+            var r = new Coroutine { owner = owner, iterator = iterator, invoke = invoke, dueAt = time + delay, dueFrame = frameCount + 1 };
             routines.Add(r);
             if (iterator != null) Step(r);
             return r;
@@ -261,7 +261,7 @@ namespace UnityEngine
             try { more = r.iterator.MoveNext(); }
             catch (Exception e) { Report(r.owner, "coroutine", e); more = false; }
             if (!more) { r.done = true; return; }
-            r.dueFrame = FrameCount + 1;
+            r.dueFrame = frameCount + 1;
             r.dueAt = r.iterator.Current is WaitForSeconds w ? time + w.seconds : 0;
         }
 
