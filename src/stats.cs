@@ -396,9 +396,9 @@ public class stats : MonoBehaviour
                     highestCheckout[index] = X01stats.highestCheckout[x];
                 }
 
-                // A bucket's bestLeg of 0 means not yet set, so the first record always fills it;
-                // afterwards the lower dart count wins.
-                if (bestLeg[index] == 0 || X01stats.bestLeg[x] < bestLeg[index])
+                // A record's bestLeg of 0 means no leg won in that match and sets nothing; a bucket's
+                // 0 means not yet set, so the first won leg fills it; afterwards the lower dart count wins.
+                if (X01stats.bestLeg[x] != 0 && (bestLeg[index] == 0 || X01stats.bestLeg[x] < bestLeg[index]))
                 {
                     bestLeg[index] = X01stats.bestLeg[x];
                 }

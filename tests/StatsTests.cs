@@ -50,7 +50,9 @@ public class StatsTests
         play = play.Restart();
         play.Do("Title", "wait 0.1");
         Match(play, "2", "60", "45", "41");
-        Assert.Equal(new[] { Day(1), Day(0) }, AppManager.dataControl.XZeroOneStats.dateSaved);
+        // Player two wins this one: a match with no leg won leaves the day's best leg alone.
+        Match(play, "3", "60", "101");
+        Assert.Equal(new[] { Day(1), Day(0), Day(0) }, AppManager.dataControl.XZeroOneStats.dateSaved);
 
         var screen = play.Do("MenuStatsButton");
         Assert.Contains("SavedDate: " + Day(1), screen);
@@ -59,6 +61,7 @@ public class StatsTests
         screen = play.Do("SavedRight");
         Assert.Contains("SavedDate: " + Day(0), screen);
         Assert.Contains("SavedHighestCheckout: 41", screen);
+        Assert.Contains("SavedBestLeg: 5", screen);
         Assert.Contains("SavedDate: " + Day(1), play.Do("SavedLeft"));
         Assert.Empty(Host.Errors);
     }
