@@ -289,10 +289,10 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Report(b, m.Name, e.InnerException); }
         }
 
-        static void Report(MonoBehaviour b, string where, Exception e)
+        internal static void Report(object b, string where, Exception e)
         {
             Errors.Add(e);
-            var line = $"{e.GetType().Name}: {e.Message} ({b.GetType().Name}.{where})";
+            var line = $"{e.GetType().Name}: {e.Message} ({b?.GetType().Name}.{where})";
             if (reported.Add(line)) Print(line);
         }
 

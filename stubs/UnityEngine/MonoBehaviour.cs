@@ -8,7 +8,13 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null, 0);
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            // As Unity: an inactive object starts no coroutine; the error is logged and nothing runs.
+            if (owner.activeInHierarchy) return Host.StartRoutine(this, routine, null, 0);
+            Host.Print($"Coroutine couldn't be started because the the game object '{owner.name}' is inactive!");
+            return null;
+        }
         public void StopCoroutine(IEnumerator routine) => Host.StopRoutines(r => r.iterator == routine && routine != null);
         public void StopCoroutine(Coroutine routine) => Host.StopRoutines(r => r == routine);
         public void StopAllCoroutines() => Host.StopRoutines(r => r.owner == this && r.iterator != null);

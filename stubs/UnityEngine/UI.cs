@@ -14,7 +14,10 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void Invoke()
         {
-            foreach (var call in listeners.ToArray()) call();
+            // As Unity's event system: a listener's exception is logged, ends the click, and the game goes on.
+            foreach (var call in listeners.ToArray())
+                try { call(); }
+                catch (System.Exception e) { Host.Report(call.Target, call.Method.Name, e); return; }
         }
     }
 }
