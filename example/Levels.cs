@@ -171,7 +171,7 @@ public static partial class Levels
         menuSys.nameInput = Field("NameOne", settings).gameObject;
         menuSys.nameInput2 = Field("NameTwo", settings).gameObject;
         menuSys.TimeDisplay = app.timeDisplay.gameObject;
-        Btn("SaveSettings", settings, menuSys.saveSettings);
+        Btn("SaveSettings", settings, menuSys.saveSettings, app.LoadSettings);
         Btn("CreditsButton", settings, Open(credits));
         Btn("ExitApp", settings, menuSys.ExitApp);
         Btn("CloseSettings", settings, Close(settings));

@@ -212,6 +212,7 @@ public class AppManager : MonoBehaviour
 		if (settingsLoaded == true)
 			{
 				menuSystem.menu.dateIRL = optionsData.dateIRL;
+				menuSystem.menu.dateIndex = optionsData.dateIRL ? 0 : 1;
 				menuSystem.menu.playerOne = optionsData.playerOneName;
 				menuSystem.menu.playerTwo = optionsData.playerTwoName;
 

@@ -15,7 +15,7 @@ public class DailyTrainerTests
         return play.Do("wait 2.1", "Title", "DailyTrainerButton", "wait 0.1");
     }
 
-    static string[] Shown(string screen) => screen.Split('\n').Where(l => l.StartsWith("Challenge")).ToArray();
+    internal static string[] Shown(string screen) => screen.Split('\n').Where(l => l.StartsWith("Challenge")).ToArray();
 
     [Fact]
     public void ADaysChallengesCompletedAreKeptAcrossARestart()

@@ -58,11 +58,23 @@ public class StartTests
         Assert.Contains("Backlight: System", screen);
         Assert.Equal(SleepTimeout.SystemSetting, UnityEngine.Screen.sleepTimeout);
 
-        screen = play.Restart().Do("SettingsButton");
+        // The day's challenges are drawn under the month-first date; the saved names reach the board in the same run.
+        Soomla.Store.StoreInventory.GiveItem("bundle_item_id", 1);
+        var drawn = DailyTrainerTests.Shown(play.Do("wait 2.1", "CloseSettings", "Title", "DailyTrainerButton", "wait 0.1"));
+        Assert.Equal(3, drawn.Length);
+        screen = play.Do("DailyBack", "X01Button", "TwoPlayer", "X01Start", "wait 0.1");
+        Assert.Contains("PlayerOneName: Ann", screen);
+        Assert.Contains("PlayerTwoName: Bob", screen);
+
+        play = play.Restart();
+        screen = play.Do("SettingsButton");
         Assert.Contains("NameOne: Ann", screen);
         Assert.Contains("NameTwo: Bob", screen);
         Assert.Contains("Sound: off", screen);
+        Assert.Contains("DateFormat: MM/DD/YYYY", screen);
         Assert.Equal(0f, AudioListener.volume);
+        Soomla.Store.StoreInventory.GiveItem("bundle_item_id", 1);
+        Assert.Equal(drawn, DailyTrainerTests.Shown(play.Do("wait 2.1", "CloseSettings", "Title", "DailyTrainerButton", "wait 0.1")));
     }
 
     [Fact]
