@@ -9,7 +9,7 @@ public class DailyTrainerTests
     static readonly string Today = DateTime.Now.ToString("dd/MM/yyyy");
 
     /// <summary>Pays, as only a test may, then opens the trainer from the title as a player would.</summary>
-    static string OpenTrainer(Play play)
+    internal static string OpenTrainer(Play play)
     {
         StoreInventory.GiveItem("bundle_item_id", 1);
         return play.Do("wait 2.1", "Title", "DailyTrainerButton", "wait 0.1");

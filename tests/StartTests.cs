@@ -59,8 +59,8 @@ public class StartTests
         Assert.Equal(SleepTimeout.SystemSetting, UnityEngine.Screen.sleepTimeout);
 
         // The day's challenges are drawn under the month-first date; the saved names reach the board in the same run.
-        Soomla.Store.StoreInventory.GiveItem("bundle_item_id", 1);
-        var drawn = DailyTrainerTests.Shown(play.Do("wait 2.1", "CloseSettings", "Title", "DailyTrainerButton", "wait 0.1"));
+        play.Do("CloseSettings");
+        var drawn = DailyTrainerTests.Shown(DailyTrainerTests.OpenTrainer(play));
         Assert.Equal(3, drawn.Length);
         screen = play.Do("DailyBack", "X01Button", "TwoPlayer", "X01Start", "wait 0.1");
         Assert.Contains("PlayerOneName: Ann", screen);
@@ -73,8 +73,8 @@ public class StartTests
         Assert.Contains("Sound: off", screen);
         Assert.Contains("DateFormat: MM/DD/YYYY", screen);
         Assert.Equal(0f, AudioListener.volume);
-        Soomla.Store.StoreInventory.GiveItem("bundle_item_id", 1);
-        Assert.Equal(drawn, DailyTrainerTests.Shown(play.Do("wait 2.1", "CloseSettings", "Title", "DailyTrainerButton", "wait 0.1")));
+        play.Do("CloseSettings");
+        Assert.Equal(drawn, DailyTrainerTests.Shown(DailyTrainerTests.OpenTrainer(play)));
     }
 
     [Fact]
