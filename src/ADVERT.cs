@@ -38,7 +38,7 @@ public class Advert : MonoBehaviour {
 
     IEnumerator AdChange() {
         yield return new WaitForSeconds(0.2f);
-        // This advances without wrapping. The wrap happens on the next OnEnable.
-        index += 1;
+        // Moves on to the next logo as OnEnable does, wrapping, so the url stays with the logo shown.
+        OnEnable();
     }
 }

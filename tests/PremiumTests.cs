@@ -41,6 +41,11 @@ public class PremiumTests
         play.Do("ClosePremium");
         Assert.Equal(1, AdsDuringThreeLegs(play));
         Assert.Contains("Ad Finished. Rewarding Player", play.Output);
+
+        // The banner in the settings: a side change moves on to the next logo, and a click opens that logo's site.
+        Assert.Contains("Advert: (Logo 1)", play.Do("X01OverMenu", "CloseHint", "SettingsButton"));
+        Assert.Contains("Advert: (Logo 2)", play.Do("RightButton", "wait 0.5", "Advert"));
+        Assert.Contains("Open URL: https://ads.example/2", play.Output);
     }
 
     [Fact]
