@@ -236,6 +236,8 @@ public class Tournament : MonoBehaviour {
                 }
             }
         }
+        // OnEnable ran before the difficulty was set or loaded; the share message names this one.
+        socialMedia.share.difficultyIndex = difficultyIndex;
     }
     /// <summary>
     /// Clears the live round lists so that Start rebuilds the bracket from round 0.
@@ -485,6 +487,7 @@ public class Tournament : MonoBehaviour {
         // entries, and a 32-player bracket needs 6.
         if (roundIndex == maxRoundIndex) {
             if (!playerTurn && !playerIn) {
+                eliminated[0] = 1; // pair 0 sends on entry 1, as in NPC-256: a player beaten in the final is out
                 // Only the value from the last loop pass is kept. With 2 finalists that pass is i
                 // = 0.
                 for (int i = 0; i < roundPlayerAmount - 1; i++) {
@@ -493,7 +496,7 @@ public class Tournament : MonoBehaviour {
 
                 round[roundIndex + 1].roundNames.Add(round[roundIndex].roundNames[goingOut]);
 
-                winner.text = round[roundIndex].roundNames[round[roundIndex].roundNames.Count - 1].text;
+                winner.text = round[roundIndex].roundNames[goingOut].text;
                 StartCoroutine(tournamentEnd());
             }
             if (playerIn) {

@@ -84,6 +84,27 @@ public class TournamentTests
     }
 
     [Fact]
+    public void APlayerBeatenInTheFinalLeavesTheTitleToTheOpponent()
+    {
+        var play = Open(16);
+        play.Do("TournamentStart", "wait 0.1");
+        for (int round = 0; round < 3; round++)
+        {
+            play.Do("Proceed");
+            Win(play);
+            play.Do("TournamentContinue", "wait 0.1");
+        }
+        var opponent = Names(3)[1];
+        // The draw that would send the final's first entrant, the player, on.
+        Tournament.knockout.eliminated[0] = 0;
+        play.Do("Proceed");
+        Assert.Contains("TournamentOverText2: " + opponent + " Wins!", Lose(play));
+        Assert.Contains("TournamentWinner: " + opponent, play.Do("TournamentContinue", "wait 1"));
+        Assert.Equal(new[] { opponent }, Names(4));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void EachRoundIsSavedAndResumeRebuildsTheBracket()
     {
         // Resume matches saved names to the name Texts, so a draw with a name twice can't be told apart: draw again.
