@@ -325,13 +325,15 @@ public class stats : MonoBehaviour
                 }
             }
 
-            // Bucket 0 starts at record 0 and bucket 1 starts at record matchesOnPrev, so records
-            // must be stored in order with yesterday's first; with 3 from yesterday and 2 from
-            // today, records 0 to 2 go to bucket 0 and 3 to 4 to bucket 1.
-            for (int x = 0; x < matches; x++)
+            // Bucket 0 starts at the first record of yesterday or today and bucket 1 at the first
+            // of today, so records must be stored in order with yesterday's first; with 3 from
+            // yesterday and 2 from today, records 0 to 2 go to bucket 0 and 3 to 4 to bucket 1.
+            // Older records, still at the front until AppManager drops them, are left out.
+            int first = matches - matchesOnPrev - matchesOnDate;
+            for (int x = first; x < matches; x++)
             {
 
-                if (x == 0) //For initial set up 
+                if (x == first) //For initial set up 
                 {
                     index = 0;
 
@@ -350,7 +352,7 @@ public class stats : MonoBehaviour
                     sumOfRounds.Add(0);
                     sumOfStartingScores.Add(0);
                 }
-                else if (x == matchesOnPrev)
+                else if (x == first + matchesOnPrev)
                 {
                     index = 1;
 
@@ -410,8 +412,8 @@ public class stats : MonoBehaviour
             }
 
             // Update only fills the saved X01 texts once this is true, so they are not indexed
-            // before the buckets exist.
-            ready = true;
+            // before the buckets exist; with no record of yesterday or today there are none.
+            ready = legsPlayed.Count > 0;
         }
     }
 

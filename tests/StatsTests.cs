@@ -15,6 +15,18 @@ public class StatsTests
         return play.Do("GameShot" + shot, "wait 7", "X01OverMenu");
     }
 
+    /// <summary>Saves copies of the first record, dated three days back, before the others.</summary>
+    static void SaveOlder(int count)
+    {
+        var saved = AppManager.dataControl.XZeroOneStats;
+        foreach (var field in saved.GetType().GetFields().Where(f => f.Name != "statsButton"))
+        {
+            var list = (System.Collections.IList)field.GetValue(saved);
+            for (int i = 0; i < count; i++) list.Insert(0, field.Name == "dateSaved" ? Day(3) : list[0]);
+        }
+        AppManager.dataControl.Save();
+    }
+
     [Fact]
     public void LiveViewFollowsTheMatchAndTheSavedViewShowsItOnceSaved()
     {
@@ -63,6 +75,24 @@ public class StatsTests
         Assert.Contains("SavedHighestCheckout: 41", screen);
         Assert.Contains("SavedBestLeg: 5", screen);
         Assert.Contains("SavedDate: " + Day(1), play.Do("SavedLeft"));
+        Assert.Empty(Host.Errors);
+
+        // Opened at the start, before AppManager has dropped the older records: the days keep their own.
+        SaveOlder(10);
+        play = play.Restart();
+        screen = play.Do("MenuStatsButton");
+        Assert.Contains("SavedLegsPlayed: 1", screen);
+        Assert.Contains("SavedHighestCheckout: 101", screen);
+        screen = play.Do("SavedRight");
+        Assert.Contains("SavedLegsPlayed: 2", screen);
+        Assert.Contains("SavedHighestCheckout: 41", screen);
+
+        // Only older records: nothing to show, and nothing thrown.
+        var dates = AppManager.dataControl.XZeroOneStats.dateSaved;
+        for (int i = 0; i < dates.Count; i++) dates[i] = Day(3);
+        SaveOlder(10);
+        play = play.Restart();
+        Assert.Contains("[SavedClose]", play.Do("MenuStatsButton", "wait 0.1"));
         Assert.Empty(Host.Errors);
     }
 }
