@@ -80,6 +80,8 @@ public class test : MonoBehaviour
 	public GameObject gameOverScreen,legOverPanel,GameOverPanel,tournamentGameOver,careerGameOver;
 	private Vector3 origAnchorTop,origAnchorBot;
 	private Vector2 origSizeDeltaTop,origSizeDeltaBot;
+	// The running LegEnd and endGame, kept so that they can be stopped.
+	private IEnumerator legEnd,gameEnd;
 	public GameObject game;
 	public GameObject[] scoreDisplay;
 	public Text legScore,legScoreCPU;
@@ -323,11 +325,11 @@ public class test : MonoBehaviour
 			X01Stats.liveAverage = X01Stats.liveScoresTotal / (X01Stats.rounds / 3);
 		}
 
-		// This is restarted on every step while gameOver is true. readyToSave, trophyReady and
-		// readyForNewLeg keep the one-time work in endGame from repeating.
-		if (gameOver)
+		// This starts once while gameOver is true; startGame lets the next match end again.
+		// readyToSave, trophyReady and readyForNewLeg keep the one-time work in endGame from repeating.
+		if (gameOver && gameEnd == null)
 		{
-			StartCoroutine(endGame());
+			StartCoroutine(gameEnd = endGame());
 		}
 
 		// Names are pulled from the menu every step. An empty menu name falls back to a default
@@ -520,8 +522,7 @@ public class test : MonoBehaviour
 			AppManager.dataControl.XZeroOneStats.highestCheckout.Add(X01Stats.highestCheckout);
 			for (int x = 0; x < X01Stats.threeDartLegs.Count; x++)
 			{
-				// matchAverage is not cleared here. It keeps adding on top of whatever it held
-				// before, until OnEnable sets it to 0.
+				// matchAverage is not cleared here; OnEnable and ResetScore set it to 0 for each match.
 				X01Stats.matchAverage += X01Stats.threeDartLegs[x]; 
 			}
 			// Stores the mean of the per-leg averages. For example, legs of 60 and 80 give 140 / 2
@@ -697,7 +698,7 @@ public class test : MonoBehaviour
 		// readyForNewLeg is false once the match is over, so the board is no longer reset.
 		if((currentScore == 0 && readyForNewLeg) || (currentScoreCPU == 0 && readyForNewLeg))
 		{
-			StartCoroutine(LegEnd());
+			StartCoroutine(legEnd = LegEnd());
 			if (currentScore == 0)
 			{
 				// A value of 0 means no leg has been recorded yet, so the first finished leg sets
@@ -776,7 +777,7 @@ public class test : MonoBehaviour
 				// A maximum of 180 plays a randomly chosen celebration clip.
 				if (scores[scores.Count-1] == "180")
 				{
-					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
+					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count);
 					AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 				}
 				if (roundScore >= 100 && roundScore < 140) X01Stats.over100++;
@@ -815,7 +816,7 @@ public class test : MonoBehaviour
                 }
 				if (scoresCPU[scoresCPU.Count-1] == "180" && scoresCPU.Count>0)
 				{
-					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
+					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count);
 					AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 				}
 				textAddedCPU = Instantiate (textCPU);
@@ -862,7 +863,7 @@ public class test : MonoBehaviour
 				X01Stats.legScoring.Add(int.Parse(scores[scores.Count - 1])); 
 				if (scores[scores.Count-1] == "180")
 				{
-					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
+					oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count);
 					AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 				}
 
@@ -906,7 +907,7 @@ public class test : MonoBehaviour
 
 					if (scoresCPU[scoresCPU.Count-1] == "180")
 					{
-						oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count-1);
+						oneEightyIndex = UnityEngine.Random.Range(0,oneEightySFX.Count);
 						AudioManager.singleton.sound[1].clip[oneEightyIndex].Play();
 					}
                     if ((legsWon + legsWonCPU) % 2 == 1) {
@@ -1074,6 +1075,7 @@ public class test : MonoBehaviour
 		X01Stats.legScoring.Clear();
 		X01Stats.liveScoresTotal = 0;
 		X01Stats.liveAverage = 0;
+		X01Stats.matchAverage = 0;
 		X01Stats.rounds = 0;
         dartsThrown = 0;
     }
@@ -1244,6 +1246,12 @@ public class test : MonoBehaviour
 
 	public void startGame()
 	{
+		// An end of the last match still pending would end this one.
+		if (gameEnd != null)
+		{
+			StopCoroutine(gameEnd);
+		}
+		gameEnd = null;
 		ResetScore ();
 		currentScore = startingTotal;
 		currentScoreCPU = startingTotal;
@@ -1385,7 +1393,7 @@ public class test : MonoBehaviour
 			// The 5.25-second wait lets the 6-second leg-end sequence mostly finish before the
 			// final screen appears.
 			yield return new WaitForSeconds (5.25f);
-			StopCoroutine(LegEnd());
+			StopCoroutine(legEnd);
 			game.SetActive (false);
 			legOverPanel.SetActive (false);
 			cpuScoring.score.ready = false;
@@ -1418,7 +1426,7 @@ public class test : MonoBehaviour
 		{
 			readyForNewLeg = false;
 			yield return new WaitForSeconds (5.25f);
-			StopCoroutine(LegEnd());
+			StopCoroutine(legEnd);
 			game.SetActive (false);
 			legOverPanel.SetActive (false);
 			cpuScoring.score.ready = false;
@@ -1477,7 +1485,7 @@ public class test : MonoBehaviour
 				socialMedia.share.playerWin = false;
 			}
 			yield return new WaitForSeconds (5.25f);
-			StopCoroutine(LegEnd());
+			StopCoroutine(legEnd);
 			game.SetActive (false);
 			legOverPanel.SetActive (false);
 			cpuScoring.score.ready = false;

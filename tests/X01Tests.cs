@@ -41,6 +41,10 @@ public class X01Tests
         screen = play.Do("GameShot3", "wait 7");
         Assert.Contains("X01OverText1: Match Over!", screen);
         Assert.Contains("X01OverText2: Ann Wins!", screen);
+
+        // A new match started from the menu beside the game-over screen: the match over is not saved again.
+        play.Do("X01Button", "TwoPlayer", "X01Start", "wait 6");
+        Assert.Single(AppManager.dataControl.XZeroOneStats.legsWon);
         Assert.Empty(Host.Errors);
 
         play.Restart();
@@ -77,6 +81,13 @@ public class X01Tests
         Assert.Single(Regex.Matches(screen, "PlayerOneLeft"));
         Assert.DoesNotContain("PlayerTwoLeft: 50", screen);
         Assert.Contains("PlayerOneLeft: 41", Visit(play, "60"));
+
+        // A new match started from the menu before the game-over screen: the end still pending for the match left
+        // does not run in the new one, where it would save a record.
+        Visit(play, "41");
+        Visit(play, "41");
+        play.Do("GameShot2", "X01Button", "TwoPlayer", "X01Start", "wait 6");
+        Assert.Empty(AppManager.dataControl.XZeroOneStats.legsWon);
         Assert.Empty(Host.Errors);
     }
 
