@@ -141,9 +141,8 @@ public class cpuScoring : MonoBehaviour
     /// </summary>
     void throwDart()
     {
-        // The int overload of Random.Range excludes its maximum, so the last dartSFX entry is
-        // never picked.
-        sfxIndex = Random.Range(0, dartSFX.Count-1);
+        // The int overload of Random.Range excludes its maximum, so any dartSFX entry can be picked.
+        sfxIndex = Random.Range(0, dartSFX.Count);
         AudioManager.singleton.sound[0].clip[sfxIndex].Play();
 
         //Hits a random double.
@@ -180,7 +179,7 @@ public class cpuScoring : MonoBehaviour
                 //Throws three numbers
                 if (difficulty[0])
                 {
-                    // Beginner: base 8..13. chance from waiting is 1..9, and index keeps its
+                    // Beginner: base 8..13. chance from waiting is 1..10, and index keeps its
                     // previous value when no branch sets it.
                     baseScore = Random.Range(8, 14);
                     if (chance <= 7)
@@ -463,8 +462,8 @@ public class cpuScoring : MonoBehaviour
                                     baseScore = dartboardLayout[dartboardIndex];
                                 }
 
-                                // A high finishChance lands on the last layout entry whenever
-                                // dartboardIndex is below 20.
+                                // A high finishChance lands on the neighbouring number after the
+                                // target. At the last index it wraps to the first layout entry.
                                 if (finishChance >= 7)
                                 {
                                     if (dartboardIndex > dartboardLayout.Count - 1)
@@ -473,7 +472,7 @@ public class cpuScoring : MonoBehaviour
                                     }
                                     if (dartboardIndex < 20)
                                     {
-                                        baseScore = dartboardLayout[dartboardLayout.Count - 1];
+                                        baseScore = dartboardLayout[(dartboardIndex + 1) % dartboardLayout.Count];
                                     }
 
                                 }
@@ -517,7 +516,7 @@ public class cpuScoring : MonoBehaviour
                                     }
                                     if (dartboardIndex < 20)
                                     {
-                                        baseScore = dartboardLayout[dartboardLayout.Count - 1];
+                                        baseScore = dartboardLayout[(dartboardIndex + 1) % dartboardLayout.Count];
                                     }
                                 }
 
@@ -561,7 +560,7 @@ public class cpuScoring : MonoBehaviour
                                     }
                                     if (dartboardIndex < 20)
                                     {
-                                        baseScore = dartboardLayout[dartboardLayout.Count - 1];
+                                        baseScore = dartboardLayout[(dartboardIndex + 1) % dartboardLayout.Count];
                                     }
                                 }
                             }
@@ -604,7 +603,7 @@ public class cpuScoring : MonoBehaviour
                                     }
                                     if (dartboardIndex < 20)
                                     {
-                                        baseScore = dartboardLayout[dartboardLayout.Count - 1];
+                                        baseScore = dartboardLayout[(dartboardIndex + 1) % dartboardLayout.Count];
                                     }
                                 }
                             }
@@ -625,7 +624,8 @@ public class cpuScoring : MonoBehaviour
 
                         scores = baseScore * index;
 
-                        if (scores < roundScore)
+                        // An exact match, the finishing double, is logged too.
+                        if (scores <= roundScore)
                         {
                             test.scoreLog.individualCPU.Add(scores);
                         }
@@ -665,7 +665,7 @@ public class cpuScoring : MonoBehaviour
 
                         scores = baseScore * index;
 
-                        // Here an exact match is logged too, unlike the other branches.
+                        // Here an exact match is logged too.
                         if(scores <= roundScore)
                         {
                             test.scoreLog.individualCPU.Add(scores);
@@ -688,13 +688,13 @@ public class cpuScoring : MonoBehaviour
     }
 
     /// <summary>
-    /// Rolls chance and finishChance (both 1..9), waits 1.5 s, throws, then applies the score or a
+    /// Rolls chance and finishChance (both 1..10), waits 1.5 s, throws, then applies the score or a
     /// bust.
     /// </summary>
     IEnumerator waiting()
     {
-        chance = Random.Range(1, 10);
-        finishChance = Random.Range(1, 10);
+        chance = Random.Range(1, 11);
+        finishChance = Random.Range(1, 11);
 
         yield return new WaitForSeconds(1.5f);
 
