@@ -444,7 +444,7 @@ public class AppManager : MonoBehaviour
 
 
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/Darts.sav", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/Darts.sav", FileMode.Open);
 			PlayerData data = (PlayerData)bf.Deserialize(file);
 			X01 X01Data = (X01)bf.Deserialize(file);
 			CareerData careerData = (CareerData)bf.Deserialize(file);
@@ -510,7 +510,7 @@ public class AppManager : MonoBehaviour
 		if (File.Exists(Application.persistentDataPath + "/DartsSettings.sav"))
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/DartsSettings.sav", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/DartsSettings.sav", FileMode.Open);
 			SettingsData data = (SettingsData)bf.Deserialize(file);
 			file.Close();
 
