@@ -622,8 +622,7 @@ public class test : MonoBehaviour
             
 			X01Stats.legScoring.Remove(X01Stats.legScoring[X01Stats.legScoring.Count-1]);
 			int score = int.Parse(scores[scores.Count-1]);
-			float liveTotal = X01Stats.liveScoresTotal - score;
-			X01Stats.liveScoresTotal = liveTotal;
+			X01Stats.liveScoresTotal -= score;
 			if (scores.Count > 0)
             {
 				if (int.Parse(scores[scores.Count-1]) >= 100 && int.Parse(scores[scores.Count-1]) < 140)
@@ -951,7 +950,6 @@ public class test : MonoBehaviour
                     totals.Add(totalAdded);
 
                 } else if (int.Parse(scores[scores.Count-1]) > currentScore) {
-                    currentScore = currentScore;
                     totalAdded = Instantiate (total);
                     totalAdded.transform.SetParent(panelTotal.transform,false);
                     totals.Add(totalAdded);
@@ -964,7 +962,6 @@ public class test : MonoBehaviour
                     totalsCPU.Add(totalAddedCPU);
                 } else if (int.Parse(scoresCPU[scoresCPU.Count-1]) > currentScoreCPU)
                 {
-                    currentScoreCPU = currentScoreCPU;
                     totalAddedCPU = Instantiate (totalCPU);
                     totalAddedCPU.transform.SetParent(panelTotalCPU.transform, false);
                     totalsCPU.Add(totalAddedCPU);
@@ -981,7 +978,6 @@ public class test : MonoBehaviour
 				    totals.Add(totalAdded);
                 } else if (int.Parse(scores[scores.Count-1]) > currentScore)
                 {
-                    currentScore = currentScore;
                     totalAdded = Instantiate (total);
 				    totalAdded.transform.SetParent(panelTotal.transform,false);
 				    totals.Add(totalAdded);
