@@ -76,7 +76,7 @@ public class label : MonoBehaviour
 
             if (dartsThrown)
             {
-                GetComponent<Text>().text = "" + test.scoreLog.dartsThrown.ToString();
+                GetComponent<Text>().text = test.scoreLog.dartsThrown.ToString();
             }
         }        
 

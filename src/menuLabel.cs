@@ -25,7 +25,7 @@ public class menuLabel : MonoBehaviour
         // inside their lists or indexing throws.
         gameType.text = totals[index].ToString();
         legs.text = noOfLegs.ToString();
-        difficultyText.text = difficulties[difficultyIndex].ToString();
+        difficultyText.text = difficulties[difficultyIndex];
         doubles.text = yesNo[doublesIndex];
         // doublesIndex 0 means off and 1 means on; other values leave doublesInOut as it was.
         if (doublesIndex == 0)

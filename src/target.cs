@@ -111,7 +111,7 @@ public class target : MonoBehaviour
 
         noOfRounds.text = roundsIndex.ToString();
 
-        segmentToHit.text = segmentNo[index].ToString();
+        segmentToHit.text = segmentNo[index];
 
         for (int x = 0; x < accuracy.Count; x++)
         {
@@ -235,7 +235,7 @@ public class target : MonoBehaviour
         // is not numeric.
         hit[index] = hit[index] + int.Parse(rowList[index].rows[rowList[index].rows.Count - 1]);        
 
-        scoreAdded = Instantiate(score) as GameObject;
+        scoreAdded = Instantiate(score);
         scores.Add(scoreAdded);
         scoreAdded.transform.SetParent(scoreRows[index].transform, false);
         index += 1;
@@ -314,7 +314,7 @@ public class target : MonoBehaviour
 
         hit[index] = hit[index] - int.Parse(rowList[index].rows[rowList[index].rows.Count - 1]);
         rowList[index].rows.RemoveAt(rowList[index].rows.Count - 1);
-        Destroy(scores[scores.Count - 1].gameObject);
+        Destroy(scores[scores.Count - 1]);
         scores.RemoveAt(scores.Count - 1);
         noOfThrown[index] -= 3;        
     }
@@ -344,7 +344,7 @@ public class target : MonoBehaviour
         
         for (int x = 0; x < scores.Count; x++)
         {
-            Destroy(scores[x].transform.gameObject);
+            Destroy(scores[x]);
         }
 
         for (int x = 0; x < scoreRows.Length; x++)
@@ -392,7 +392,7 @@ public class target : MonoBehaviour
 
         for (int x = 0; x < scores.Count; x++)
         {
-            Destroy(scores[x].transform.gameObject);
+            Destroy(scores[x]);
         }
 
         for (int x = 0; x < scoreRows.Length; x++)
