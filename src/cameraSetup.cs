@@ -6,8 +6,8 @@ using UnityEngine.UI;
 //This class sets up the camera in the training menu. It creates a slow zoom out view of the dartboard and when finished it activates the menu.
 public class cameraSetup : MonoBehaviour {
     /// <summary>
-    /// The three objects are looked up by tag in Awake, so values set in the Inspector are
-    /// replaced.
+    /// mainCamera and fiveO are looked up by tag in Awake, so values set in the Inspector for
+    /// them are replaced.
     /// </summary>
     public GameObject mainCamera, fiveO, stage, flag;
     public bool ready;

@@ -382,7 +382,7 @@ public class cpuScoring : MonoBehaviour
                     if (roundScore % 2 == 1)
                     {
                         // For an odd total above 40, it rerolls until odd. The reroll range is
-                        // 10..19 and sets a single.
+                        // 10..19, and a reroll sets a single.
                         baseScore = Random.Range(1, 20);
                         while (baseScore % 2 == 0)
                         {
